@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class AdBuddizListener : MonoBehaviour
+{
+
+	public AdBuddizListener ()
+	{
+	}
+	/// <summary>
+	/// Re-caches ads on every enable, not only the first.
+	/// </summary>
+	public void OnEnable()
+    	{
+        AdBuddizBinding.cacheAds () ;
+    	}
+ 
+	public void failToLoadAd(string cause)
+	{
+		AdBuddizBinding.showToast (cause) ;
+	}
+}
