@@ -40,8 +40,8 @@ public class AOLManager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Interstitial will-display, did-display, will-dismiss, tapped and leave-application callbacks
-	/// only log; no event fires.
+	/// Interstitial will-display, will-dismiss and leave-application callbacks only log; no event
+	/// fires.
 	/// </summary>
 	public void InterstitialAdWillDisplay( string error ) {
 		if ( PM.Utils.PMLogger.DEBUG ) {
@@ -62,6 +62,10 @@ public class AOLManager : MonoBehaviour
 	public void InterstitialAdDidDisplay( string error ) {
 		if ( PM.Utils.PMLogger.DEBUG ) {
 			PM.Utils.PMLogger.Log( "AOLManager : Interstitial Ad Did Display" );
+		}
+		
+		if ( AOLInterstitialAdDidDisplayEvent != null ) {
+			AOLInterstitialAdDidDisplayEvent();
 		}
 	}
 	
@@ -87,6 +91,10 @@ public class AOLManager : MonoBehaviour
 	public void InterstitialAdTapped( string error ) {
 		if ( PM.Utils.PMLogger.DEBUG ) {
 			PM.Utils.PMLogger.Log( "AOLManager : Interstitial Ad Tapped" );
+		}
+		
+		if ( AOLInterstitialAdTappedEvent != null ) {
+			AOLInterstitialAdTappedEvent();
 		}
 	}
 	
