@@ -1,0 +1,10 @@
+namespace ParkingGame
+{
+    public enum GameDifficulty
+    {
+        Normal,
+        Fun,
+        Kids,
+        Baby
+    }
+}

@@ -1,0 +1,8 @@
+namespace ParkingGame
+{
+    public enum GameMode
+    {
+        Parking,
+        Bus
+    }
+}

@@ -1,0 +1,8 @@
+namespace ParkingGame
+{
+    public enum VehicleType
+    {
+        Car,
+        Bus
+    }
+}
