@@ -54,12 +54,13 @@ public class CheckPointCounter : MonoBehaviour
     
 
 	/// <summary>
-	/// Clears the text and cancels the pending fade, but a running blink coroutine keeps going.
+	/// Clears the text and cancels the pending fade and any blink.
 	/// </summary>
 	public void Restart()
 	{
 		SetFontActive(true);
 		font.text = string.Empty;
+		TurnOffBlinkCoroutine();
 
 		if (turnOffCoroutine != null)
         {

@@ -5,7 +5,6 @@ using ParkingGame.Waypoints;
 using ParkingGame.Gameplay;
 using ParkingGame.VehicleSettings;
 using ParkingGame.Scoring;
-using Parkinggame;
 namespace ParkingGame.Waypoints
 {
 	/// <summary>
