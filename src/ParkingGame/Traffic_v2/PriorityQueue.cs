@@ -63,11 +63,10 @@ namespace ParkingGame.Traffic_v2
 
         public void BuildHeap()
         {
-            // Visits nodes Count down to 2 (1-based); node 1 is never sifted, so the root of a
-            // starting set may not hold the minimum.
-            for (int i = heap.Count - 1; i > 0; i--)
+            // Sifts every node, Count down to 1 (1-based), so the root holds the minimum.
+            for (int i = heap.Count; i > 0; i--)
             {
-                Heapify(i + 1);
+                Heapify(i);
             }
         }
 

@@ -290,8 +290,8 @@ namespace ParkingGame.Traffic_v2
 
         #region Lists
         /// <summary>
-        /// Shuffles in place and returns the same list. Random.Range(0, n) excludes n, so an
-        /// element never stays in its slot, unlike a uniform shuffle.
+        /// Shuffles in place and returns the same list, uniformly: Random.Range(0, n + 1) lets an
+        /// element stay in its slot.
         /// </summary>
         public static List<T> ShuffleList<T>(List<T> list)
         {
@@ -299,7 +299,7 @@ namespace ParkingGame.Traffic_v2
             while (n > 1)
             {
                 n--;
-                int k = Random.Range(0, n);
+                int k = Random.Range(0, n + 1);
                 T buffer = list[k];
                 list[k] = list[n];
                 list[n] = buffer;

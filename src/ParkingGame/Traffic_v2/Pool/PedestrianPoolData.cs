@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using ParkingGame.TrafficCommon;
-using ParkingGame.Traffic_v2.PathHelpers;
 using ParkingGame.Traffic_v2.Pool;
 
 namespace ParkingGame.Traffic_v2.Pool

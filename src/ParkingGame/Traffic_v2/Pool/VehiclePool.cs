@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using ParkingGame.TrafficCommon;
 using Performance;
-using ParkingGame.Traffic_v2.PathHelpers;
 using ParkingGame.Traffic_v2.Pool;
 
 namespace ParkingGame.Traffic_v2.Pool

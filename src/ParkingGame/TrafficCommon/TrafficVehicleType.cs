@@ -1,0 +1,9 @@
+namespace ParkingGame.TrafficCommon
+{
+    public enum TrafficVehicleType
+    {
+        Car,
+        Bus,
+        Truck
+    }
+}

@@ -1,0 +1,9 @@
+namespace Performance
+{
+    public enum DevicePerformanceClass
+    {
+        Low,
+        Medium,
+        High
+    }
+}
