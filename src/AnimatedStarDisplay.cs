@@ -66,6 +66,13 @@ public class AnimatedStarDisplay : MonoBehaviour
     }
 
 
+    // Leaves the reload event, so a later reload doesn't reach this destroyed component.
+    private void OnDestroy()
+    {
+        if (LevelScoreDataManager.Instance != null)
+            LevelScoreDataManager.Instance.ScoreReloadHandler -= InitStarLables;
+    }
+
     // Initializes the star label components based on
     // the current scores.
     public void InitStarLables()
@@ -85,10 +92,14 @@ public class AnimatedStarDisplay : MonoBehaviour
 
         if (starCounts.Count > 0)
         {
-            // The array is sized only on the first call. Later reloads reuse the existing
-            // displays.
-            if (starLabels == null)
-                starLabels = new StarDisplay[starCounts.Count];
+            // The array follows the count of difficulties. Later reloads reuse the existing
+            // displays and destroy the ones no longer needed.
+            if (starLabels == null || starLabels.Length != starCounts.Count)
+            {
+                for (int j = starCounts.Count; starLabels != null && j < starLabels.Length; j++)
+                    Destroy(starLabels[j].gameObject);
+                System.Array.Resize(ref starLabels, starCounts.Count);
+            }
 
             int i = 0;
             foreach (KeyValuePair<GameDifficulty, int> diff in starCounts)
@@ -133,6 +144,8 @@ public class AnimatedStarDisplay : MonoBehaviour
         {
             // Wait a bit so we can read any label.
             yield return StartCoroutine(Util.WaitForSecondsRealTime(displayTime));
+            // A reload may have left fewer labels.
+            index %= starLabels.Length;
             // Fade out current score, fade in next score.
             StartCoroutine(ChangeOpacity(starLabels[index], 0, animationTime));
             // The fade-out runs alongside this fade-in, and only the fade-in is awaited.

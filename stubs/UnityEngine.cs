@@ -240,13 +240,28 @@ namespace UnityEngine
         }
     }
 
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message)
+        {
+        }
+    }
+
     public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
 
+        // Like the engine, a destroyed component's transform can't be read.
         public Transform transform
         {
-            get { return gameObject.transform; }
+            get
+            {
+                if (destroyed)
+                {
+                    throw new MissingReferenceException("The " + GetType().Name + " has been destroyed.");
+                }
+                return gameObject.transform;
+            }
         }
 
         public T GetComponent<T>()

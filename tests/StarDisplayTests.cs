@@ -96,4 +96,33 @@ public class StarDisplayTests
         Assert.Equal("4/6", Label(display, "NORMAL").countLabel.text);
         Assert.Equal("3/6", Label(display, "FUN").countLabel.text);
     }
+
+    [Fact]
+    public void AReloadAddsALabelForANewDifficultyAndDropsOnesWithoutStars()
+    {
+        SaveStars(GameDifficulty.Normal, "Bus1", 1);
+        SaveStars(GameDifficulty.Kids, "Bus1", 3);
+        AnimatedStarDisplay display = Menu();
+        Scene.Run(6f);
+
+        SaveStars(GameDifficulty.Fun, "Bus1", 2);
+        LevelScoreDataManager.Instance.ReloadScores();
+        Assert.Equal(3, display.transform.childCount);
+        Assert.Equal("2/6", Label(display, "FUN").countLabel.text);
+
+        PlayerPrefs.DeleteAll();
+        LevelScoreDataManager.Instance.ReloadScores();
+        Assert.Equal(1, display.transform.childCount);
+        Assert.Equal("0/6", Label(display, "NORMAL").countLabel.text);
+        Scene.Run(4f);
+    }
+
+    [Fact]
+    public void AReloadAfterTheMenuIsDestroyedLeavesItAlone()
+    {
+        AnimatedStarDisplay display = Menu();
+        Object.Destroy(display.gameObject);
+
+        LevelScoreDataManager.Instance.ReloadScores();
+    }
 }

@@ -93,8 +93,8 @@ namespace ParkingGame.Traffic_v2
         public TrafficLineGroup RemoveRoot()
         {
             TrafficLineGroup res = heap[0];
-            // Removing index 0 shifts every element left, so the remaining order no longer matches
-            // the 1-based parent/child layout.
+            // Removing index 0 shifts every element left; moving the last element to the front
+            // below puts the rest back in their 1-based parent/child places.
             heap.RemoveAt(0);
             // With one element left after removal, nothing is moved or sifted.
             if (heap.Count > 1)
