@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class AdBuddizListener : MonoBehaviour
 {
-
-	public AdBuddizListener ()
-	{
-	}
 	/// <summary>
 	/// Re-caches ads on every enable, not only the first.
 	/// </summary>

@@ -128,7 +128,7 @@ namespace ParkingGame.Traffic_v2
                 }
             }
             Debug.Log(txt);
-            Debug.Log((best == heap[0].AStarCost) + "    " + best + string.Empty);
+            Debug.Log((best == heap[0].AStarCost) + "    " + best);
         }
     }
 }
