@@ -94,12 +94,9 @@ public class AnimatedStarDisplay : MonoBehaviour
         {
             // The array follows the count of difficulties. Later reloads reuse the existing
             // displays and destroy the ones no longer needed.
-            if (starLabels == null || starLabels.Length != starCounts.Count)
-            {
-                for (int j = starCounts.Count; starLabels != null && j < starLabels.Length; j++)
-                    Destroy(starLabels[j].gameObject);
-                System.Array.Resize(ref starLabels, starCounts.Count);
-            }
+            for (int j = starCounts.Count; starLabels != null && j < starLabels.Length; j++)
+                Destroy(starLabels[j].gameObject);
+            System.Array.Resize(ref starLabels, starCounts.Count);
 
             int i = 0;
             foreach (KeyValuePair<GameDifficulty, int> diff in starCounts)
